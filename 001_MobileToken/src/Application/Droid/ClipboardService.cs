@@ -1,0 +1,9 @@
+namespace MobileToken.Application.Droid
+{
+    /// <summary>
+    /// Implementation comes from another part of this partial class.
+    /// </summary>
+    internal class ClipboardService : IClipboardService
+    {
+    }
+}

@@ -1,0 +1,16 @@
+namespace MobileToken.Application.Droid
+{
+    using MobileToken.Core;
+    using System.Net.Http;
+
+    public class HttpClientProvider : IHttpClientProvider
+    {
+        /// <summary>
+        /// Returns a new client on each call; the caller owns and disposes it.
+        /// </summary>
+        public HttpClient GetHttpClient()
+        {
+            return new HttpClient(new ModernHttpClient.NativeMessageHandler() as HttpMessageHandler);
+        }
+    }
+}

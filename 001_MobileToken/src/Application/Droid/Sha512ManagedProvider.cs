@@ -1,0 +1,20 @@
+namespace MobileToken.Application.Droid
+{
+    using MobileToken.Core;
+    using System.Security.Cryptography;
+
+    public class Sha512ManagedProvider : IHashProvider
+    {
+        /// <summary>
+        /// Input is turned into ASCII bytes before hashing, so the result depends on that
+        /// conversion; null input is not guarded.
+        /// </summary>
+        public byte[] GetSha512ManagedHash(string IN_stringToHash)
+        {
+            using (HashAlgorithm hashAlgorithm = new SHA512Managed())
+            {
+                return hashAlgorithm.ComputeHash(IN_stringToHash.ToAsciiArray());
+            }
+        }
+    }
+}
