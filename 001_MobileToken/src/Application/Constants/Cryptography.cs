@@ -6,7 +6,7 @@ namespace MobileToken.Application.Constants
     /// </summary>
     public static class Cryptography
     {
-        public const string AesString = "AES_PASSPHRASE_PLACEHOLDER";
+        public const string AesPassphrase = "AES_PASSPHRASE_PLACEHOLDER";
         public static readonly byte[] AesSalt = new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
-using LA.Core.UTIL;
 using MobileToken.Application.Constants;
 using MobileToken.Application.Data.Interfaces;
 using Xamarin.Forms;

@@ -9,7 +9,7 @@ namespace MobileToken.Application.UI.DefaultPages
     /// so they are null until GetRegisterPageContent has run, and each call replaces them with new
     /// instances.
     /// </summary>
-    public class RegisterPageProvider : Interfaces.IRegisterPageProvider
+    public class RegisterPageProvider : IRegisterPageProvider
     {
         #region Properties
 

@@ -7,7 +7,7 @@ namespace MobileToken.Application.UI.DefaultPages
     /// Builds the settings page; the entries and save button exist only after
     /// GetSettingsPageContent and are replaced on each call.
     /// </summary>
-    public class SettingsPageProvider : Interfaces.ISettingsPageProvider
+    public class SettingsPageProvider : ISettingsPageProvider
     {
         #region Properties
 

@@ -8,7 +8,7 @@ namespace MobileToken.Application.UI.DefaultPages
     /// Builds the token page; controls are null until GetTokenPageContent and replaced on each
     /// call.
     /// </summary>
-    public class TokenPageProvider : Interfaces.ITokenPageProvider
+    public class TokenPageProvider : ITokenPageProvider
     {
         #region Properties
 
