@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.Dependency(typeof(MobileToken.Application.Droid.Localize))]
+
 namespace MobileToken.Application.Droid
 {
     using MobileToken.Application.Data.Settings;

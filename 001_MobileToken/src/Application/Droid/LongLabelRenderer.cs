@@ -1,6 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Label), typeof(MobileToken.Application.Droid.LongLabelRenderer))]
+
 namespace MobileToken.Application.Droid
 {
     public class LongLabelRenderer : LabelRenderer

@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.Dependency(typeof(MobileToken.Application.Droid.Sha512ManagedProvider))]
+
 namespace MobileToken.Application.Droid
 {
     using MobileToken.Core;

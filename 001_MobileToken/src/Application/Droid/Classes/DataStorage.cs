@@ -2,6 +2,8 @@ using System;
 using MobileToken.Application.Data.Interfaces;
 using Android.Content;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MobileToken.Application.Droid.Classes.DataStorage))]
+
 namespace MobileToken.Application.Droid.Classes
 {
     /// <summary>

@@ -3,6 +3,8 @@ using Android.Content;
 using Android.OS;
 using Android.Provider;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MobileToken.Application.Droid.Classes.DeviceInfo))]
+
 namespace MobileToken.Application.Droid.Classes
 {
     /// <summary>

@@ -5,6 +5,8 @@ using Android.Widget;
 using Android.Views;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.Dependency(typeof(MobileToken.Application.Droid.Classes.ToastMessage))]
+
 namespace MobileToken.Application.Droid.Classes
 {
     /// <summary>
