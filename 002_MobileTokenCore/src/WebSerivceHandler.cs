@@ -385,7 +385,7 @@ namespace MobileToken.Core
                             // on it.
                             IN_HttpClient.CancelPendingRequests();
                             IN_HttpClient.DefaultRequestHeaders.Clear();
-                            return WebSerivceHandler._MethodNotFound;
+                            result = WebSerivceHandler._MethodNotFound;
                         }
                         else
                         {
