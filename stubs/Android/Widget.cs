@@ -13,8 +13,6 @@ namespace Android.Graphics
 
         public int Argb { get; }
 
-        public static Color Red { get; } = new Color(unchecked((int)0xFFFF0000));
-
         /// <summary>
         /// Reads "#RRGGBB" or "#AARRGGBB".
         /// </summary>
@@ -65,8 +63,11 @@ namespace Android.Views
 
     public class View : IDisposable
     {
+        public Android.Graphics.Color BackgroundColor { get; private set; }
+
         public void SetBackgroundColor(Android.Graphics.Color IN_Color)
         {
+            BackgroundColor = IN_Color;
         }
 
         public void Dispose()

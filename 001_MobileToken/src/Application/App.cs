@@ -60,6 +60,7 @@ namespace MobileToken.Application
             }
             catch
             {
+                throw;
             }
 
             MainPage = RootPage;

@@ -41,6 +41,7 @@ namespace MobileToken.Tests.App
 
                 Assert.Equal(TargetPage.PrivacyPolicyPage, tmpPhone.Ui(() => tmpPhone.App.RootPage.CurrentPage));
                 Assert.Equal(tmpDeviceId, tmpPhone.Stored("DEVICEID"));
+                Assert.Equal(unchecked((int)0xFF1D3B6D), tmpPhone.Phone.Activity.Window.DecorView.BackgroundColor.Argb);
                 Assert.Equal(new[] { "Token", "Register", "Help", "Legal notice", "Settings", "Privacy policy" },
                     tmpPhone.Ui(() => ((IEnumerable<MenuItem>)tmpPhone.App.RootPage.MenuPage.Menu.ItemsSource).Select(o => o.Title).ToList()));
             }
@@ -266,9 +267,11 @@ namespace MobileToken.Tests.App
         {
             using (var tmpPhone = new TestPhone(TestPhone.Accepted()))
             {
+                var tmpTokenLayout = tmpPhone.Ui(() => (RelativeLayout)((ContentPage)((NavigationPage)tmpPhone.App.RootPage.Detail).CurrentPage).Content);
                 tmpPhone.Phone.Execute("menu 3");
                 tmpPhone.Phone.Execute("menu 5");
                 tmpPhone.Phone.Execute("menu");
+                Assert.Equal(2, tmpPhone.Ui(() => tmpTokenLayout.Children.OfType<Image>().Count()));
 
                 Assert.True(tmpPhone.Phone.Execute("back"));
                 Assert.Equal((TargetPage.SettingsPage, false), tmpPhone.Ui(() => (tmpPhone.App.RootPage.CurrentPage, tmpPhone.App.RootPage.IsPresented)));

@@ -190,7 +190,7 @@ namespace MobileToken.Application.Data
             {
                 Text = " to display the registration data. Details to this option are in the Web Portal Online help.",
                 FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Label)),
-                FontAttributes = FontAttributes.Bold
+                FontAttributes = FontAttributes.None
             });
 
             formattedString.Spans.Add(new Span() { Text = Environment.NewLine });
@@ -514,7 +514,7 @@ namespace MobileToken.Application.Data
             // the verb particle. The text is joined from two literals with +.
             formattedString.Spans.Add(new Span()
             {
-                Text = " aus. Falls Sie den Menüpunkt nicht sehen, verfügen Sie unter Umständen nicht über die erforderlichen Berechtigungen."+
+                Text = " aus. Falls Sie den Menüpunkt nicht sehen, verfügen Sie unter Umständen nicht über die erforderlichen Berechtigungen. "+
                        "Wenden Sie sich in diesem Fall an Ihren Leiter oder die Administration.",
                 FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Label)),
                 FontAttributes = FontAttributes.None
@@ -545,7 +545,6 @@ namespace MobileToken.Application.Data
                 FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Label)),
                 FontAttributes = FontAttributes.Bold
             });
-            // Unlike the other languages, this continuation is not bold.
             formattedString.Spans.Add(new Span()
             {
                 Text = " die Registrierungsdaten anzeigen lassen. Weitere Informationen zu diesem Vorgang finden Sie auch in der Web Portal Online - Hilfe.",
@@ -908,7 +907,7 @@ namespace MobileToken.Application.Data
             {
                 Text = " para visualizar los datos de registro. Detalles a esta opción se encuentran en la ayuda en línea de Web Portal.",
                 FontSize = Device.GetNamedSize(NamedSize.Default, typeof(Label)),
-                FontAttributes = FontAttributes.Bold
+                FontAttributes = FontAttributes.None
             });
 
             formattedString.Spans.Add(new Span() { Text = Environment.NewLine });

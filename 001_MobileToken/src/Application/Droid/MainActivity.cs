@@ -41,7 +41,7 @@ namespace MobileToken.Application.Droid
             _InitSettings();
             // Window background uses the app's main colour, converted through the ARGB hex form.
             Window.SetBackgroundDrawable(new ColorDrawable((global::Android.Graphics.Color.ParseColor(GUIColor.GetHexValue(GUIColor.MainBackgroundColor)))));
-            Window.DecorView.SetBackgroundColor(global::Android.Graphics.Color.Red);
+            Window.DecorView.SetBackgroundColor(global::Android.Graphics.Color.ParseColor(GUIColor.GetHexValue(GUIColor.MainBackgroundColor)));
             // Flexible check mode is passed to the page provider that picks the first page.
             this._app = new App(new PageProvider(ProviderCheckMode.Flexible));
             LoadApplication(_app);

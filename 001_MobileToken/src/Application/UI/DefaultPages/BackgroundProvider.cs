@@ -22,6 +22,8 @@ namespace MobileToken.Application.UI.DefaultPages
         /// </summary>
         private RelativeLayout _BuildBackground()
         {
+            _LogoImage = new Image();
+            _IconImage = new Image();
             _LogoImage.Source = ImageSource.FromFile("iSMLogo.png");
             _LogoImage.Aspect = Aspect.AspectFit;
             LayoutConstraints logoConstraints = _GetLogoConstraints();
