@@ -43,12 +43,12 @@ namespace MobileToken.Application
             IN_pageProvider.CheckProviders();
             // The culture is set before any page is built, so the localized captions use it.
             LocalizedResources.Culture = Xamarin.Forms.DependencyService.Get<ILocalize>().GetCurrentCultureInfo();
-            string deviceID = DataStorage.GetValueFromKey("DEVICEID");
+            string deviceID = DataStorage.GetValueFromKey(Constants.DataStorage.DeviceId);
 
             if (string.IsNullOrWhiteSpace(deviceID))
             {
                 deviceID = DeviceInfos.GetDeviceID();
-                DataStorage.SetValueOnKey("DEVICEID", deviceID);
+                DataStorage.SetValueOnKey(Constants.DataStorage.DeviceId, deviceID);
             }
 
             Token = new Token(deviceID, Xamarin.Forms.DependencyService.Get<IHashProvider>());

@@ -9,7 +9,7 @@ namespace MobileToken.Application.Data
 			string tmpResult = string.Empty;
 			if (IN_Storage != null)
 			{
-				tmpResult = IN_Storage.GetValueFromKey("webportaladress");
+				tmpResult = IN_Storage.GetValueFromKey(Constants.DataStorage.WebPortalAdress);
 			}
 
 			if (string.IsNullOrWhiteSpace(tmpResult))
@@ -34,10 +34,10 @@ namespace MobileToken.Application.Data
 			string tmpResult = string.Empty;
 			if (IN_Storage != null)
 			{
-				tmpResult = IN_Storage.GetValueFromKey("WEBSERVICEADRESS");
+				tmpResult = IN_Storage.GetValueFromKey(Constants.DataStorage.WebserviceAdress);
 				if (string.IsNullOrWhiteSpace(tmpResult))
 				{
-					tmpResult = IN_Storage.GetValueFromKey("webportaladress");
+					tmpResult = IN_Storage.GetValueFromKey(Constants.DataStorage.WebPortalAdress);
 				}
 			}
 			return tmpResult;
@@ -53,7 +53,7 @@ namespace MobileToken.Application.Data
 			bool result = false;
 			if (IN_Storage != null)
 			{
-				bool.TryParse(IN_Storage.GetValueFromKey("PRIVACYPOLICYACCEPTED"), out result);
+				bool.TryParse(IN_Storage.GetValueFromKey(Constants.DataStorage.PrivacyPolicyAccepted), out result);
 			}
 			return result;
 		}

@@ -113,7 +113,7 @@ namespace MobileToken.Application.Logic
             // Uses the same charset and length from storage as the token shown on screen, but
             // Generate is called again here rather than reading the label.
             tmpParameter.Add("appToken", this._App.Token.Generate(TokenConfiguration.GetCharset(this._App.DataStorage), TokenConfiguration.GetLength(this._App.DataStorage)));
-            tmpParameter.Add("logon", this._App.DataStorage.GetValueFromKey("username"));
+            tmpParameter.Add("logon", this._App.DataStorage.GetValueFromKey(Constants.DataStorage.UserName));
             return (ParameterManager.GetCryptedParameterString(tmpParameter));
         }
 
@@ -178,7 +178,7 @@ namespace MobileToken.Application.Logic
             // SaveSettingsButton is used without the null check the other pages do, so the
             // settings page provider must supply it.
             tmpSettingProvider.SaveSettingsButton.Clicked += this._SaveSettingsButton_Clicked;
-            tmpSettingProvider.UserNameInput.Text = this._App.DataStorage.GetValueFromKey("username");
+            tmpSettingProvider.UserNameInput.Text = this._App.DataStorage.GetValueFromKey(Constants.DataStorage.UserName);
             tmpSettingProvider.WebPortalAddressInput.Text = GeneralStorage.GetWebPortalAdress(this._App.DataStorage);
         }
 
@@ -256,7 +256,7 @@ namespace MobileToken.Application.Logic
         {
             if (e.Value)
             {
-                this._App.DataStorage?.SetValueOnKey("PRIVACYPOLICYACCEPTED", e.Value.ToString().ToLowerInvariant());
+                this._App.DataStorage?.SetValueOnKey(Constants.DataStorage.PrivacyPolicyAccepted, e.Value.ToString().ToLowerInvariant());
             }
             else
             {
@@ -281,7 +281,7 @@ namespace MobileToken.Application.Logic
                         break;
 
                     case "REG_OK":
-                        this._App.DataStorage.SetValueOnKey("WEBSERVICEADRESS", IN_URL);
+                        this._App.DataStorage.SetValueOnKey(Constants.DataStorage.WebserviceAdress, IN_URL);
                         this._App.PageProvider.RegisterPageProvider.RemoveUrl.Text = IN_URL;
                         ApplinkValues.Invalidate();
                         NotificationHandler.ShowSuccesToast(LocalizedResources.RegisterSuccessInfo);
@@ -406,14 +406,14 @@ namespace MobileToken.Application.Logic
         private void _SaveSettingsButton_Clicked(object sender, EventArgs e)
         {
             //Saved in Storage without a check
-            this._App.DataStorage.SetValueOnKey("username", this._App.PageProvider.SettingsPageProvider.UserNameInput.Text);
+            this._App.DataStorage.SetValueOnKey(Constants.DataStorage.UserName, this._App.PageProvider.SettingsPageProvider.UserNameInput.Text);
 
             //Check if WebPortalAdress contains valid URI
             try
             {
                 // Used only to validate; the raw text, not the parsed Uri, is what gets stored.
                 Uri tmpWebPortalAdress = new Uri(this._App.PageProvider.SettingsPageProvider.WebPortalAddressInput.Text);
-                this._App.DataStorage.SetValueOnKey("webportaladress", this._App.PageProvider.SettingsPageProvider.WebPortalAddressInput.Text);
+                this._App.DataStorage.SetValueOnKey(Constants.DataStorage.WebPortalAdress, this._App.PageProvider.SettingsPageProvider.WebPortalAddressInput.Text);
             }
             catch (Exception ex)
             {
@@ -456,7 +456,7 @@ namespace MobileToken.Application.Logic
             }
             if (this._App.PageProvider.RegisterPageProvider.Logon != null)
             {
-                this._App.PageProvider.RegisterPageProvider.Logon.Text = this._App.DataStorage.GetValueFromKey("username");
+                this._App.PageProvider.RegisterPageProvider.Logon.Text = this._App.DataStorage.GetValueFromKey(Constants.DataStorage.UserName);
             }
         }
 

@@ -96,9 +96,8 @@ namespace MobileToken.Application.Droid.Classes
         /// <param name="IN_Context">I n_ context.</param>
         public static void Init(Context IN_Context)
         {
-            // The file name must stay equal to Constants.DataStorage.ValueDictionary; Init has to
-            // run before any instance method, since the field is static and shared.
-            _SharedPreferences = IN_Context.GetSharedPreferences("MTValueDictionary", FileCreationMode.Private);           
+            // Init has to run before any instance method, since the field is static and shared.
+            _SharedPreferences = IN_Context.GetSharedPreferences(Constants.DataStorage.ValueDictionary, FileCreationMode.Private);           
         }
         #endregion
     }
