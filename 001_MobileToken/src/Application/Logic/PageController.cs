@@ -1,3 +1,4 @@
+using MobileToken.Application.Constants;
 using MobileToken.Application.Data;
 using MobileToken.Application.Data.Settings;
 using MobileToken.Application.UI;
@@ -98,9 +99,9 @@ namespace MobileToken.Application.Logic
         private string _GenerateDeleteDeviceParameterString(string IN_deviceID, string IN_logon, string IN_password)
         {
             Dictionary<string, string> tmpParameter = new Dictionary<string, string>();
-            tmpParameter.Add("mdid", IN_deviceID); //Mobile Device Id
-            tmpParameter.Add("logon", IN_logon); // Account Name
-            tmpParameter.Add("password", IN_password); // Account Password
+            tmpParameter.Add(URLParameter.MobileDeviceIdKey, IN_deviceID); //Mobile Device Id
+            tmpParameter.Add(URLParameter.LogonKey, IN_logon); // Account Name
+            tmpParameter.Add(URLParameter.PasswordKey, IN_password); // Account Password
 
             return ParameterManager.GetCryptedParameterString(tmpParameter);
         }
@@ -112,8 +113,8 @@ namespace MobileToken.Application.Logic
             Dictionary<string, string> tmpParameter = new Dictionary<string, string>();
             // Uses the same charset and length from storage as the token shown on screen, but
             // Generate is called again here rather than reading the label.
-            tmpParameter.Add("appToken", this._App.Token.Generate(TokenConfiguration.GetCharset(this._App.DataStorage), TokenConfiguration.GetLength(this._App.DataStorage)));
-            tmpParameter.Add("logon", this._App.DataStorage.GetValueFromKey(Constants.DataStorage.UserName));
+            tmpParameter.Add(URLParameter.TokenKey, this._App.Token.Generate(TokenConfiguration.GetCharset(this._App.DataStorage), TokenConfiguration.GetLength(this._App.DataStorage)));
+            tmpParameter.Add(URLParameter.LogonKey, this._App.DataStorage.GetValueFromKey(Constants.DataStorage.UserName));
             return (ParameterManager.GetCryptedParameterString(tmpParameter));
         }
 
@@ -136,12 +137,12 @@ namespace MobileToken.Application.Logic
                         // ignored.
                         switch (tmpConfigEntry.Key)
                         {
-                            case "MTLENGTH":
-                                this._App.DataStorage.SetValueOnKey("MTLENGTH", tmpConfigEntry.Value);
+                            case URLParameter.MobileTokenLength:
+                                this._App.DataStorage.SetValueOnKey(URLParameter.MobileTokenLength, tmpConfigEntry.Value);
                                 break;
 
-                            case "MTCHARSET":
-                                this._App.DataStorage.SetValueOnKey("MTCHARSET", tmpConfigEntry.Value);
+                            case URLParameter.MobileTokenCharset:
+                                this._App.DataStorage.SetValueOnKey(URLParameter.MobileTokenCharset, tmpConfigEntry.Value);
                                 break;
                         }
                     }
@@ -234,7 +235,7 @@ namespace MobileToken.Application.Logic
                 {
                     // The crypted parameters are appended after "?mtParams=" as given, so the
                     // stored portal address must not already contain a query string.
-                    Device.OpenUri(new Uri(tmpWebPortalAdress + "?mtParams=" + this._GenerateUrlParamString()));
+                    Device.OpenUri(new Uri(tmpWebPortalAdress + "?" + URLParameter.TokenParameterName + this._GenerateUrlParamString()));
                     this._OpenWebPortalLastClicked = DateTime.UtcNow;
                 }
                 catch (FormatException ex)
@@ -370,14 +371,14 @@ namespace MobileToken.Application.Logic
                 //DeviceParameter
                 Dictionary<string, string> tmpDeviceParams = new Dictionary<string, string>();
                 // mdid is sent both in the device parameters and in the master data parameters.
-                tmpDeviceParams.Add("mdid", this._App.Token.DeviceId); //Mobile Device Unique Identification
+                tmpDeviceParams.Add(URLParameter.MobileDeviceIdKey, this._App.Token.DeviceId); //Mobile Device Unique Identification
 
                 //MasterDataParameter
                 Dictionary<string, string> tmpMasterDataParams = new Dictionary<string, string>();
-                tmpMasterDataParams.Add("mdid", this._App.Token.DeviceId); //Mobile Device Unique Identification
-                tmpMasterDataParams.Add("mdc", this._App.DeviceInfos.GetDeviceManufacturer()); //Mobile Device Manufacturer
-                tmpMasterDataParams.Add("mdm", this._App.DeviceInfos.GetDeviceModel()); //Mobile Device Name
-                tmpMasterDataParams.Add("mdos", this._App.DeviceInfos.GetDeviceOS()); //Mobile Device OS
+                tmpMasterDataParams.Add(URLParameter.MobileDeviceIdKey, this._App.Token.DeviceId); //Mobile Device Unique Identification
+                tmpMasterDataParams.Add(URLParameter.DeviceInfoDeviceManufacturer, this._App.DeviceInfos.GetDeviceManufacturer()); //Mobile Device Manufacturer
+                tmpMasterDataParams.Add(URLParameter.DeviceInfoDeviceModel, this._App.DeviceInfos.GetDeviceModel()); //Mobile Device Name
+                tmpMasterDataParams.Add(URLParameter.DeviceInfoDeviceOS, this._App.DeviceInfos.GetDeviceOS()); //Mobile Device OS
                 tmpResult = await tmpWebService.RegisterDevice(this._App.HttpClientProvider, tmpSecCode, this._App.Token.DeviceId,
                     ParameterManager.GetCryptedParameterString(tmpDeviceParams), ParameterManager.GetCryptedParameterString(tmpMasterDataParams));
                 tmpWebService.OnError -= this._TmpWebService_OnError;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using MobileToken.Application.Constants;
 using MobileToken.Application.Data;
 using System.Text.RegularExpressions;
 
@@ -32,7 +33,7 @@ namespace MobileToken.Application.Utils
                 StringBuilder stringBuilder = new StringBuilder();
                 stringBuilder.Append(iRamdomNr.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
-                stringBuilder.Append("---");
+                stringBuilder.Append(URLParameter.ParameterDelimiter);
                 stringBuilder.Append(IN_Parameters.ElementAt(0).Key);
                 stringBuilder.Append("=");
                 // Keys are not escaped, so a key containing "=" or "---" would not split back
@@ -41,7 +42,7 @@ namespace MobileToken.Application.Utils
 
                 for (Int32 iParameters = 1; iParameters < IN_Parameters.Count; iParameters++)
                 {
-                    stringBuilder.Append("---");
+                    stringBuilder.Append(URLParameter.ParameterDelimiter);
                     stringBuilder.Append(IN_Parameters.ElementAt(iParameters).Key);
                     stringBuilder.Append("=");
                     stringBuilder.Append(IN_Parameters.ElementAt(iParameters).Value.Replace("=", _PlaceHolderEqualSign));
@@ -74,7 +75,7 @@ namespace MobileToken.Application.Utils
                 {
                     // Only three characters are cut off, so the first piece is the rest of the
                     // numeric prefix. It has no '=', so the check below drops it.
-                    string[] parameters = Regex.Split(decryptString.Substring(3), "---");
+                    string[] parameters = Regex.Split(decryptString.Substring(3), URLParameter.ParameterDelimiter);
 
                     foreach (string parameter in parameters)
                     {

@@ -12,7 +12,7 @@ namespace MobileToken.Application.Data.Settings
             string retVal = string.Empty;
             if (IN_Storage != null)
             {
-                retVal = IN_Storage.GetValueFromKey("MTCHARSET");
+                retVal = IN_Storage.GetValueFromKey(Constants.URLParameter.MobileTokenCharset);
             }
             if (string.IsNullOrWhiteSpace(retVal))
             {
@@ -26,7 +26,7 @@ namespace MobileToken.Application.Data.Settings
             string stringLength = string.Empty;
             if (IN_Storage != null)
             {
-                stringLength = IN_Storage.GetValueFromKey("MTLENGTH");
+                stringLength = IN_Storage.GetValueFromKey(Constants.URLParameter.MobileTokenLength);
             }
             int retVal = 0;
             // Accepts only 1 through 40; unparsable, zero, negative or larger values become 8,
