@@ -277,11 +277,11 @@ namespace MobileToken.Application.Logic
             {
                 switch (IN_result)
                 {
-                    case "REG_not_allowed":
+                    case WebServiceResponses.RegistrationFailedResponse:
                         NotificationHandler.ShowErrorDialog(LocalizedResources.RegisterFailureInfo);
                         break;
 
-                    case "REG_OK":
+                    case WebServiceResponses.RegistrationSucceededResponse:
                         this._App.DataStorage.SetValueOnKey(Constants.DataStorage.WebserviceAdress, IN_URL);
                         this._App.PageProvider.RegisterPageProvider.RemoveUrl.Text = IN_URL;
                         ApplinkValues.Invalidate();
@@ -312,32 +312,32 @@ namespace MobileToken.Application.Logic
 
             switch (IN_Result)
             {
-                case "Success":
+                case WebServiceResponses.DeleteRegistrationSucces:
                     NotificationHandler.ShowSuccesToast(LocalizedResources.RemoveRegistrationSuccessMessage);
                     break;
 
-                case "DeviceNotAssigned":
+                case WebServiceResponses.DeleteRegistrationDeviceNotAssigned:
                     NotificationHandler.ShowInfoToast(LocalizedResources.RemoveRegistrationDeviceNotAssigned);
                     break;
 
-                case "AuthenticationError":
+                case WebServiceResponses.DeleteRegistrationAuthenticationError:
                     NotificationHandler.ShowErrorDialog(LocalizedResources.RemoveRegistrationAuthErrorMessage);
                     break;
 
-                case "Error":
+                case WebServiceResponses.DeleteRegistrationError:
                     NotificationHandler.ShowErrorDialog(LocalizedResources.RemoveRegistrationErrorMessage);
                     break;
 
                 default:
                     // Expects "AccountLocked;<seconds>", for example "AccountLocked;300" shows
                     // "AccountLocked: 300s". A value that does not parse shows 0s.
-                    if (IN_Result.StartsWith("AccountLocked") && IN_Result.Contains(";"))
+                    if (IN_Result.StartsWith(WebServiceResponses.DeleteRegistrationAccountLocked) && IN_Result.Contains(";"))
                     {
                         int tmpSeconds = 0;
 
                         int.TryParse(IN_Result.Split(';')[1], out tmpSeconds);
 
-                        NotificationHandler.ShowErrorDialog("AccountLocked" + ": "
+                        NotificationHandler.ShowErrorDialog(WebServiceResponses.DeleteRegistrationAccountLocked + ": "
                             + tmpSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture) + "s");
                     }
                     else
