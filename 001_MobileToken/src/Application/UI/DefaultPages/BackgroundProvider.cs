@@ -1,3 +1,4 @@
+using MobileToken.Application.Constants;
 using MobileToken.Application.Data;
 using MobileToken.Application.Utils;
 using Xamarin.Forms;
@@ -24,11 +25,11 @@ namespace MobileToken.Application.UI.DefaultPages
         {
             _LogoImage = new Image();
             _IconImage = new Image();
-            _LogoImage.Source = ImageSource.FromFile("iSMLogo.png");
+            _LogoImage.Source = ImageSource.FromFile(FileName.iSMLogo);
             _LogoImage.Aspect = Aspect.AspectFit;
             LayoutConstraints logoConstraints = _GetLogoConstraints();
 
-            _IconImage.Source = ImageSource.FromFile("bgIcon.png");
+            _IconImage.Source = ImageSource.FromFile(FileName.BackgroundIcon);
             _IconImage.Aspect = Aspect.AspectFit;
             LayoutConstraints backgroungConstraints = _GetIconConstraints();
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using MobileToken.Application.Constants;
 using Xamarin.Forms;
 
 namespace MobileToken.Application.UI.DefaultPages
@@ -13,12 +14,12 @@ namespace MobileToken.Application.UI.DefaultPages
         public MenuListData()
         {
             // Each target should appear only once, because SetSelectedItem takes the first match.
-            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.TokenCaption), IN_Icon: "tokenicon.png", IN_Target: TargetPage.TokenPage));
-            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.RegisterCaption), IN_Icon: "registericon.png", IN_Target: TargetPage.RegisterPage));
-            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.HelpCaption), IN_Icon: "helpicon.png", IN_Target: TargetPage.HelpPage));
-            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.LegalDisclosureCaption), IN_Icon: "imprinticon.png", IN_Target: TargetPage.Impressum));
-            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.SettingsCaption), IN_Icon: "settingsicon.png", IN_Target: TargetPage.SettingsPage));
-            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.PrivacyPolicyCaption), IN_Icon: "securityicon.png", IN_Target: TargetPage.PrivacyPolicyPage));
+            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.TokenCaption), IN_Icon: FileName.TokenIcon, IN_Target: TargetPage.TokenPage));
+            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.RegisterCaption), IN_Icon: FileName.RegisterIcon, IN_Target: TargetPage.RegisterPage));
+            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.HelpCaption), IN_Icon: FileName.HelpIcon, IN_Target: TargetPage.HelpPage));
+            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.LegalDisclosureCaption), IN_Icon: FileName.ImprintIcon, IN_Target: TargetPage.Impressum));
+            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.SettingsCaption), IN_Icon: FileName.SettingsIcon, IN_Target: TargetPage.SettingsPage));
+            Add(Elements.GetGeneralMenuItem(IN_Title: _GetTitleText(Language.LocalizedResources.PrivacyPolicyCaption), IN_Icon: FileName.SecurityIcon, IN_Target: TargetPage.PrivacyPolicyPage));
         }
 
         /// <summary>

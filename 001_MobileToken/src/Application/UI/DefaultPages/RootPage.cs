@@ -1,3 +1,4 @@
+using MobileToken.Application.Constants;
 using MobileToken.Application.Logic;
 using MobileToken.Language;
 using Xamarin.Forms;
@@ -43,7 +44,7 @@ namespace MobileToken.Application.UI.DefaultPages
             MenuPage.Menu.ItemTapped += Menu_ItemTapped;
             Master = MenuPage;
             MasterBehavior = MasterBehavior.SplitOnPortrait;
-            Master.Icon = "menu.png";
+            Master.Icon = FileName.MenuIcon;
             this.PageController = new PageController(this._app, this);
             // NotInitialized before the first navigation, so the token page is never treated as
             // already current; false keeps the start page off the back stack.
