@@ -18,7 +18,7 @@ namespace MobileToken.Application.Data
 				//'Strip the Webservice address for the Web portal address
 				if (!string.IsNullOrWhiteSpace(tmpResult))
 				{
-					int tmpIndex = tmpResult.IndexOf("/ws/bicubews.asmx");
+					int tmpIndex = tmpResult.IndexOf(Constants.General.WebServiceRelativePath);
 					if (tmpIndex > 0)
 					{
 						tmpResult = tmpResult.Substring(0, tmpIndex);

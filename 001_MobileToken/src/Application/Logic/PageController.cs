@@ -543,7 +543,7 @@ namespace MobileToken.Application.Logic
             {
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    this._UpdateTokenTimeLeft(1.0);
+                    this._UpdateTokenTimeLeft(General.TimerIntervalSeconds);
                 });
             }
             catch { }
@@ -558,8 +558,8 @@ namespace MobileToken.Application.Logic
         {
             try
             {
-                this._App.PageProvider.TokenPageProvider.TimeLeft = 60;
-                this._App.PageProvider.TokenPageProvider.TimeLeftLabel.Text = 60.ToString();
+                this._App.PageProvider.TokenPageProvider.TimeLeft = General.TokenValidTime;
+                this._App.PageProvider.TokenPageProvider.TimeLeftLabel.Text = General.TokenValidTime.ToString();
                 this._App.PageProvider.TokenPageProvider.TokenValidProgressbar.ProgressTo(1.0, 850, Easing.SinOut);
                 string tmpTokenCharset = TokenConfiguration.GetCharset(this._App.DataStorage);
                 int tmpTokenLength = TokenConfiguration.GetLength(this._App.DataStorage);
@@ -586,7 +586,7 @@ namespace MobileToken.Application.Logic
                     // 200 = 800 ms. An amount below 0.2 would go negative and wrap when cast to
                     // uint.
                     uint tmpAnimationTime = (uint)((1000.0 * IN_substractAmount) - 200);
-                    await this._App.PageProvider.TokenPageProvider.TokenValidProgressbar.ProgressTo(tmpTimeLeft / 60.0, tmpAnimationTime, Easing.SinOut);
+                    await this._App.PageProvider.TokenPageProvider.TokenValidProgressbar.ProgressTo(tmpTimeLeft / General.TokenValidTime, tmpAnimationTime, Easing.SinOut);
                 }
                 else
                 {
