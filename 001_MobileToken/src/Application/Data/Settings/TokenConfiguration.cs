@@ -1,4 +1,5 @@
 using MobileToken.Application.Data.Interfaces;
+using MobileToken.Core;
 
 namespace MobileToken.Application.Data.Settings
 {
@@ -16,7 +17,7 @@ namespace MobileToken.Application.Data.Settings
             }
             if (string.IsNullOrWhiteSpace(retVal))
             {
-                retVal = "0123456789ABCDEF";
+                retVal = Token.Hexedecimal;
             }
             return retVal;
         }
