@@ -17,7 +17,7 @@ namespace MobileToken.Application.UI
             return 0;
         }
 
-        public static Xamarin.Forms.Button _GetGeneralButton(string IN_Text)
+        public static Xamarin.Forms.Button GetGeneralButton(string IN_Text)
         {
             return new Xamarin.Forms.Button
             {

@@ -90,7 +90,7 @@ namespace MobileToken.Application.UI.DefaultPages
 
         private View _InitRegisterPartialView()
         {
-            this.RegistrationStartButton = Elements._GetGeneralButton(LocalizedResources.StartRegisterCaption);
+            this.RegistrationStartButton = Elements.GetGeneralButton(LocalizedResources.StartRegisterCaption);
             this.SecurityCodeInput = Elements.GetGeneralEntry(LocalizedResources.SecurityCodeCaption);
             this.ServerAdressInput = Elements.GetGeneralEntry(LocalizedResources.ServerAddressCaption);
             this.RegistrationRunningIndicator = new ActivityIndicator() { IsRunning = false };
@@ -113,7 +113,7 @@ namespace MobileToken.Application.UI.DefaultPages
             RemoveUrl = Elements.GetGeneralEntry(LocalizedResources.ServerAddressPlaceholder);
             Logon = Elements.GetGeneralEntry(LocalizedResources.UserNameCaption);
             Password = Elements.GetGeneralEntry(LocalizedResources.PasswordCaption, true);
-            RemoveRegisteredDeviceButton = Elements._GetGeneralButton(LocalizedResources.RemoveRegistration);
+            RemoveRegisteredDeviceButton = Elements.GetGeneralButton(LocalizedResources.RemoveRegistration);
 
             var resetModeDescription = LocalizedResources.ResetModeDescription;
             if (IN_OnlyDeregistration)
@@ -127,7 +127,7 @@ namespace MobileToken.Application.UI.DefaultPages
 
             if (IN_OnlyDeregistration)
             {
-                AcceptPrivacyPolicyWithDrawalButton = Elements._GetGeneralButton(LocalizedResources.WithdrawButtonText);
+                AcceptPrivacyPolicyWithDrawalButton = Elements.GetGeneralButton(LocalizedResources.WithdrawButtonText);
                 deregisterViews.Add(AcceptPrivacyPolicyWithDrawalButton);
             }
 

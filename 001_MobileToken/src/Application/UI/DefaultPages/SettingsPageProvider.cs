@@ -23,7 +23,7 @@ namespace MobileToken.Application.UI.DefaultPages
         {
             this.WebPortalAddressInput = Elements.GetGeneralEntry(LocalizedResources.ServerAddressCaption);
             this.UserNameInput = Elements.GetGeneralEntry(LocalizedResources.UserNameCaption);
-            this.SaveSettingsButton = Elements._GetGeneralButton(LocalizedResources.SaveCaption);
+            this.SaveSettingsButton = Elements.GetGeneralButton(LocalizedResources.SaveCaption);
 
 
             // The user name comes before the portal address; the 20 spacing and padding match the

@@ -30,13 +30,13 @@ namespace MobileToken.Application.UI.DefaultPages
             // filled in elsewhere.
             TokenLabel = Elements.GetGeneralLabel(null, null, 2d);
             TokenLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-            this.CopyTokenButton = Elements._GetGeneralButton(LocalizedResources.CopyTokenCaption);
+            this.CopyTokenButton = Elements.GetGeneralButton(LocalizedResources.CopyTokenCaption);
             this.TokenValidProgressbar = new ProgressBar();
             var activeTokenLabel = Elements.GetGeneralLabel(LocalizedResources.ActiveTokenCaption);
             activeTokenLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
             this.TimeLeftLabel = Elements.GetGeneralLabel();
             this.TimeLeftLabel.HorizontalOptions = LayoutOptions.CenterAndExpand;
-            this.OpenWebPortalButton = Elements._GetGeneralButton(LocalizedResources.WebportalName);
+            this.OpenWebPortalButton = Elements.GetGeneralButton(LocalizedResources.WebportalName);
 
 
             // The order puts the code, then the validity bar and countdown, above the copy and
