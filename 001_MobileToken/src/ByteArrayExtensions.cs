@@ -15,7 +15,7 @@ namespace MobileToken
 
             foreach (byte byteValue in IN_Instance)
             {
-                sBuilder.Append(string.Format("{0:x2}", uint.Parse(byteValue.ToString())));
+                sBuilder.Append(string.Format("{0:x2}", byteValue));
             }
 
             return WebUtility.UrlEncode(sBuilder.ToString());

@@ -12,7 +12,7 @@ namespace MobileToken.Application.Droid
         /// </summary>
         public HttpClient GetHttpClient()
         {
-            return new HttpClient(new ModernHttpClient.NativeMessageHandler() as HttpMessageHandler);
+            return new HttpClient(new ModernHttpClient.NativeMessageHandler());
         }
     }
 }

@@ -129,7 +129,7 @@ namespace MobileToken.Application.Droid.Classes
                         _ToastView.SetTextColor(IN_Config.TextColor.ToAndroid());
 
                         // Textsize
-                        _ToastView.SetTextSize(global::Android.Util.ComplexUnitType.Dip, (float)IN_Config.TextSize);
+                        _ToastView.SetTextSize(global::Android.Util.ComplexUnitType.Dip, IN_Config.TextSize);
 
                         // Settings
                         _Toast.View = _ToastView;
