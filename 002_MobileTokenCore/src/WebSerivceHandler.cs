@@ -408,15 +408,12 @@ namespace MobileToken.Core
                                 }
                                 else
                                 {
-                                    HttpStatusCode tmpStatusCode;
-                                    Enum.TryParse(tmpRetryResponse.StatusCode.ToString(), true, out tmpStatusCode);
-
                                     WebserviceErrorArgs tmpArgs = new WebserviceErrorArgs(
                                         string.Empty,
                                         "_SendRequest()",
                                         new CustomWebserviceException(
                                             "Error in establishing the connection: " +
-                                            tmpRetryResponse.StatusCode.ToString(), tmpStatusCode));
+                                            tmpRetryResponse.StatusCode.ToString(), tmpRetryResponse.StatusCode));
                                     this.OnError(this, tmpArgs);
                                 }
                             }

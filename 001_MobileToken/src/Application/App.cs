@@ -54,14 +54,7 @@ namespace MobileToken.Application
             Token = new Token(deviceID, Xamarin.Forms.DependencyService.Get<IHashProvider>());
             PageProvider = IN_pageProvider;
 
-            try
-            {
-                RootPage = new RootPage(this);
-            }
-            catch
-            {
-                throw;
-            }
+            RootPage = new RootPage(this);
 
             MainPage = RootPage;
 

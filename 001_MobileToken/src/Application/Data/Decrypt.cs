@@ -99,7 +99,6 @@ namespace MobileToken.Application.Data
 				{
 					aesAlg.Key = Encoding.UTF8.GetBytes(_secukey);
 					aesAlg.IV = IN_IV;
-					dataArray = new byte[IN_DataArray.Length];
 					ICryptoTransform tmpDecryptor = aesAlg.CreateDecryptor();
 					dataArray = tmpDecryptor.TransformFinalBlock(IN_DataArray, 0, IN_DataArray.Length);
 					aesAlg.Clear();

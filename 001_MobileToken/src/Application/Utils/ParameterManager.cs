@@ -49,9 +49,7 @@ namespace MobileToken.Application.Utils
                 }
 
                 byte[] clearParameterValues = Encoding.Unicode.GetBytes(stringBuilder.ToString());
-                var ParameterCryptedBytes = Encrypt.EncryptByteArray(clearParameterValues).ToUrlEncodedHexString();
-
-                resultString = ParameterCryptedBytes;
+                resultString = Encrypt.EncryptByteArray(clearParameterValues).ToUrlEncodedHexString();
             }
 
             return resultString;

@@ -69,28 +69,26 @@ namespace MobileToken.Application.Droid.Classes
         /// <param name="IN_PositionType">I n_ position type.</param>
         private GravityFlags _GetPosition(ToastConfig.PostionType IN_PositionType)
         {
-            GravityFlags RetVal1, RetVal2;
+            GravityFlags RetVal;
 
             switch(IN_PositionType)
             {
                 case ToastConfig.PostionType.Bottom:
-                    RetVal1 = GravityFlags.Bottom;
+                    RetVal = GravityFlags.Bottom;
                     break;
 
                 case ToastConfig.PostionType.Center:
-                    RetVal1 = GravityFlags.Center;
+                    RetVal = GravityFlags.Center;
                     break;
 
                 default:
-                    RetVal1 = GravityFlags.Top;
+                    RetVal = GravityFlags.Top;
                     break;
             }
 
             // Adding Left and Right to the vertical choice stretches the toast across the full
             // width; positions other than Bottom and Center go to the top.
-            RetVal2 = GravityFlags.Left | GravityFlags.Right | RetVal1;
-
-            return RetVal2;
+            return GravityFlags.Left | GravityFlags.Right | RetVal;
         }
         #endregion
 
